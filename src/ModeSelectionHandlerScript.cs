@@ -1,0 +1,66 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+
+public class ModeSelectionHandlerScript : MonoBehaviour {
+
+    public Text usercashText;
+    int usercash;
+
+    public Text levelText;
+    int totallevels;
+    int levelCompleted;
+
+    // Use this for initialization
+    void Start () {
+
+        // There is no default here, so cash reads 0 until something saves it.
+        usercash = PlayerPrefs.GetInt("UserCash");
+        // Defaults apply only when the key was never saved, so a fresh install shows "1/30".
+        totallevels = PlayerPrefs.GetInt("TotalLevels", 30);
+        levelCompleted = PlayerPrefs.GetInt("CurrentLevel", 1);
+
+        usercashText.text ="" + usercash;
+        levelText.text = "" + levelCompleted+"/"+totallevels;
+
+
+
+    }
+	
+
+    public void moreAppClicked()
+    {
+        Application.OpenURL("https://play.google.com/store/apps/developer?id=Sample+Studio+Works");
+
+    }
+
+
+    public void watchVideoButton() {
+
+
+    }
+
+    public void backButtonClicked()
+    {
+        Application.LoadLevel("BusSelection");
+    }
+    /// <summary>
+    /// Easy, normal and hard store 1, 2 and 3 under "ModeSelection" before the level selection
+    /// scene loads.
+    /// </summary>
+    public void easymodeButtonClicked()
+    {
+        PlayerPrefs.SetInt("ModeSelection",1);
+        Application.LoadLevel("LevelSelection");
+    }
+    public void normalmodeButtonClicked()
+    {
+        PlayerPrefs.SetInt("ModeSelection", 2);
+        Application.LoadLevel("LevelSelection");
+    }
+    public void hardmodeButtonClicked()
+    {
+        PlayerPrefs.SetInt("ModeSelection", 3);
+        Application.LoadLevel("LevelSelection");
+    }
+}

@@ -15,7 +15,7 @@ public class ModeSelectionHandlerScript : MonoBehaviour {
     void Start () {
 
         // There is no default here, so cash reads 0 until something saves it.
-        usercash = PlayerPrefs.GetInt("UserCash");
+        usercash = PlayerPrefs.GetInt("UsersCash");
         // Defaults apply only when the key was never saved, so a fresh install shows "1/30".
         totallevels = PlayerPrefs.GetInt("TotalLevels", 30);
         levelCompleted = PlayerPrefs.GetInt("CurrentLevel", 1);

@@ -44,8 +44,8 @@ public class SettingButtonHandler : MonoBehaviour {
         Back.SetActive(false);
         SettingMenu.SetActive(false);
 
-        // GetInt yields 0 when "UserCash" was never saved, so a new player sees 0.
-        cashText.text = " " + PlayerPrefs.GetInt("UserCash");
+        // GetInt yields 0 when "UsersCash" was never saved, so a new player sees 0.
+        cashText.text = " " + PlayerPrefs.GetInt("UsersCash");
        
         // "MMSound" must be an active object with an AudioSource, or the next line throws.
         Sound = GameObject.Find("MMSound");

@@ -52,6 +52,7 @@ public class GameplayScript : MonoBehaviour
 	void Start ()
 	{
 		isGameComplete = false;
+		isGameStarted = true;
 		currentTime = LevelTime;
 		int num = PlayerPrefs.GetInt ("Sound", 1);
 		print ("Num = " + num);

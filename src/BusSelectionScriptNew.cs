@@ -90,12 +90,13 @@ public class BusSelectionScriptNew : MonoBehaviour
 	{
 		playClick ();
 		// The index wraps within 0..4, e.g. 4 -> 0 going right and 0 -> 4 going left. BusStatus
-		// gets index + 1, so its argument runs 1..5.
+		// gets the index itself, and it is saved as "SelectedBus", as doorScript does.
 		currentBus += 1;
 		if (currentBus > 4) {
 			currentBus = 0;
 		}
-		BusStatus (currentBus + 1);
+		BusStatus (currentBus);
+		PlayerPrefs.SetInt ("SelectedBus", currentBus);
 	}
 
 	public void LeftButtonDown ()
@@ -105,7 +106,8 @@ public class BusSelectionScriptNew : MonoBehaviour
 		if (currentBus < 0) {
 			currentBus = 4;
 		}
-		BusStatus (currentBus + 1);
+		BusStatus (currentBus);
+		PlayerPrefs.SetInt ("SelectedBus", currentBus);
 	}
 
 	public void HideAllBuses ()

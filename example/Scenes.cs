@@ -84,6 +84,7 @@ static class Scenes
         Add<Text>("Totalcash", dialog.SettingMenu);
         dialog.Graphics = Add<Image>("Graphics", dialog.SettingMenu);
         Add<Image>("On", dialog.SettingMenu);
+        dialog.Matrics = Add<Image>("Matrics", dialog.SettingMenu);
         Add<AudioSource>("MMSound").Play();
 
         Add<GoogleMobileAdsDemoScript>("GoogleMobileAdsDemoScript");

@@ -14,7 +14,7 @@ public class SettingButtonHandler : MonoBehaviour {
     private int MusicControl;
 
     private Image SteeringMode;
-    private Image Matrics;
+    public Image Matrics;
     public Image Graphics;
     Image Music;
    
@@ -52,7 +52,8 @@ public class SettingButtonHandler : MonoBehaviour {
         audio = Sound.GetComponent<AudioSource>();
 
         settingControl = 1;
-        GraphicsControl = 1;
+        MatricsControl = PlayerPrefs.GetInt("MatricsControl", 1);
+        GraphicsControl = PlayerPrefs.GetInt("GraphicsControls", 1);
         // A missing key falls back to 1, so the first launch shows the low sprite.
         int savedGraphics = PlayerPrefs.GetInt("GraphicsControls", 1);
 
@@ -71,7 +72,7 @@ public class SettingButtonHandler : MonoBehaviour {
 
 
 
-        MusicControl = 1;
+        MusicControl = PlayerPrefs.GetInt("MusicControl", 1);
         // A missing key falls back to 1, meaning music on at full volume.
         int savedMusic = PlayerPrefs.GetInt("MusicControl", 1);
 

@@ -123,8 +123,8 @@ public class PauseMenuScript : MonoBehaviour
         if (num == 1)
         {
             Sounds.SetActive(false);
-            soundON.GetComponent<Image>().color = new Color32(255, 255, 24, 255);
-            soundOFF.GetComponent<Image>().color = new Color32(101, 101, 101, 255);
+            soundOFF.GetComponent<Image>().color = new Color32(255, 255, 24, 255);
+            soundON.GetComponent<Image>().color = new Color32(101, 101, 101, 255);
 
             // playClick checks this saved value, so clicks go quiet from the next press.
             PlayerPrefs.SetInt("Sound", 0);
@@ -133,8 +133,8 @@ public class PauseMenuScript : MonoBehaviour
         {
             Sounds.SetActive(true);
             PlayerPrefs.SetInt("Sound", 1);
-            soundON.GetComponent<Image>().color = new Color32(101, 101, 101, 255);
-            soundOFF.GetComponent<Image>().color = new Color32(255, 255, 24, 255);
+            soundOFF.GetComponent<Image>().color = new Color32(101, 101, 101, 255);
+            soundON.GetComponent<Image>().color = new Color32(255, 255, 24, 255);
         }
     }
 

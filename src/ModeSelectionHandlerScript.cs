@@ -1,6 +1,7 @@
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
+using UnityEngine.Advertisements;
 
 public class ModeSelectionHandlerScript : MonoBehaviour {
 
@@ -36,8 +37,21 @@ public class ModeSelectionHandlerScript : MonoBehaviour {
 
 
     public void watchVideoButton() {
+        if (Advertisement.IsReady("rewardedVideo"))
+        {
+            Advertisement.Show("rewardedVideo", new ShowOptions { resultCallback = HandleShowResult });
+        }
+    }
 
-
+    // Only a fully watched ad pays 500 cash; a skipped or failed one pays nothing.
+    void HandleShowResult(ShowResult result)
+    {
+        if (result == ShowResult.Finished)
+        {
+            usercash = PlayerPrefs.GetInt("UsersCash") + 500;
+            PlayerPrefs.SetInt("UsersCash", usercash);
+            usercashText.text = "" + usercash;
+        }
     }
 
     public void backButtonClicked()

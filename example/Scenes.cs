@@ -105,7 +105,7 @@ static class Scenes
         garage.unlockAll = Obj("unlockAll");
         garage.ownedImage = Obj("ownedImage");
         garage.selectBtn = Obj("selectBtn");
-        garage.VideoButton = Obj("VideoButton");
+        garage.VideoButton = Obj("VideoButton", active: false);
         garage.BuyDialog = Obj("BuyDialog", active: false);
         garage.NotEnoughCashDialog = Obj("NotEnoughCashDialog", active: false);
 

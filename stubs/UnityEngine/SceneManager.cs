@@ -48,7 +48,7 @@ namespace UnityEngine.SceneManagement
             list.Clear();
             invokes.Clear();
             current = name;
-            Application.hasQuit = false;
+            Application.hasQuit = false; // a loaded scene is a game that runs
             live = false;
             build();
             live = true;

@@ -174,9 +174,10 @@ static class Scenes
         // The bus chosen in the garage is the one on the road.
         var manager = Add<VehicleManager>("VehicleManager");
         manager.vehicles = new GameObject[5];
+        int selected = PlayerPrefs.GetInt("SelectedBus");
         for (int i = 0; i < 5; i++)
         {
-            GameObject bus = manager.vehicles[i] = Solid("Bus" + i, active: i == PlayerPrefs.GetInt("SelectedBus"), tag: "Player");
+            GameObject bus = manager.vehicles[i] = Solid("Bus" + i, active: i == selected, tag: "Player");
             var body = bus.AddComponent<Rigidbody>();
             bus.AddComponent<VehicleNitro>();
             var nitro = bus.AddComponent<VehicleNitroBoost>();

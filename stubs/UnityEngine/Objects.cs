@@ -32,7 +32,6 @@ namespace UnityEngine
 
     public class GameObject : Object
     {
-        const BindingFlags Methods = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
         internal readonly List<Component> components = new List<Component>();
 
         public GameObject(string name) : this(name, true) { }
@@ -106,7 +105,7 @@ namespace UnityEngine
             bool received = false;
             foreach (MonoBehaviour script in components.OfType<MonoBehaviour>().ToArray())
             {
-                MethodInfo method = script.GetType().GetMethods(Methods).FirstOrDefault(m => m.Name == methodName && m.GetParameters().Length <= 1);
+                MethodInfo method = script.GetType().GetMethods(MonoBehaviour.Methods).FirstOrDefault(m => m.Name == methodName && m.GetParameters().Length <= 1);
                 if (method == null)
                     continue;
                 received = true;
@@ -137,7 +136,7 @@ namespace UnityEngine
 
     public class MonoBehaviour : Behaviour
     {
-        const BindingFlags Methods = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
+        internal const BindingFlags Methods = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
         static readonly Dictionary<(Type, string), MethodInfo> messages = new Dictionary<(Type, string), MethodInfo>();
         internal bool awoken, started;
 

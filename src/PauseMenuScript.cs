@@ -109,6 +109,7 @@ public class PauseMenuScript : MonoBehaviour
             FindObjectOfType<GameplayScript>().GameButtons[0].SetActive(false);
             FindObjectOfType<GameplayScript>().GameButtons[1].SetActive(false);
             FindObjectOfType<GameplayScript>().GameButtons[2].SetActive(false);
+            FindObjectOfType<GameplayScript>().GameButtons[4].SetActive(false);
             FindObjectOfType<GameplayScript>().GameButtons[9].SetActive(true);
         }
         isGamePaused = false;

@@ -98,7 +98,7 @@ public class VehicleNitroBoost : MonoBehaviour
         if (Camera.main.fieldOfView > startLook && !isNitro)
         {
             Camera.main.fieldOfView -= 60 * Time.deltaTime;
-            if (RenderSettings.ambientIntensity != 1)
+            if (RenderSettings.ambientIntensity > 1)
             {
                 RenderSettings.ambientIntensity -= (2 * Time.deltaTime);
             }

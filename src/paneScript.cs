@@ -20,7 +20,7 @@ public class paneScript : MonoBehaviour {
     }
     public void doorOpenFunc()
     {
-        door.SetBool("cose", false);
-        door.SetBool("open", true);
+        GetComponent<Animator>().SetBool("cose", false);
+        GetComponent<Animator>().SetBool("open", true);
     }
 }

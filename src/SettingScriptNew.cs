@@ -37,13 +37,13 @@ public class SettingScriptNew : MonoBehaviour {
             // The selected option is drawn white and the other grey at 101; the same pair of
             // colours is used on every toggle below.
             soundON.GetComponent<Image>().color = new Color32(255, 255, 255, 255);
-            soundOFF.GetComponent<Image>().color = new Color32((101), (101), 101, 255);
+            soundOFF.GetComponent<Image>().color = new Color32(101, 101, 101, 255);
             print("Sound ON");
             sounds.SetActive(true);
         }
         else
         {
-            soundON.GetComponent<Image>().color = new Color32(101, 101, (101), 255);
+            soundON.GetComponent<Image>().color = new Color32(101, 101, 101, 255);
             soundOFF.GetComponent<Image>().color = new Color32(255, 255, 255, 255);
             print("Sound OFF");
             sounds.SetActive(false);
@@ -110,7 +110,7 @@ public class SettingScriptNew : MonoBehaviour {
         if (PlayerPrefs.GetInt("Sound", 1) == 1)
         {
             sounds.SetActive(false);
-            soundON.GetComponent<Image>().color = new Color32(101, 101, (101), 255);
+            soundON.GetComponent<Image>().color = new Color32(101, 101, 101, 255);
             soundOFF.GetComponent<Image>().color = new Color32(255, 255, 255, 255);
             PlayerPrefs.SetInt("Sound", 0);
             print("Sound OFF");
@@ -118,7 +118,7 @@ public class SettingScriptNew : MonoBehaviour {
         else
         {
             soundON.GetComponent<Image>().color = new Color32(255, 255, 255, 255);
-            soundOFF.GetComponent<Image>().color = new Color32((101), (101), 101, 255);
+            soundOFF.GetComponent<Image>().color = new Color32(101, 101, 101, 255);
             sounds.SetActive(true);
             PlayerPrefs.SetInt("Sound", 1);
             print("Sound ON");

@@ -30,7 +30,7 @@ public class SmootthhLook : MonoBehaviour
         }
         if (GameplayScript.isGameComplete)
         {
-            transform.gameObject.SetActive(false);
+            gameObject.SetActive(false);
         }
     }
 

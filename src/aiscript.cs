@@ -35,7 +35,7 @@ public class aiscript : MonoBehaviour {
         // When no children remain, the look target stays on the last point.
         if (points.transform.childCount != 0)
         {
-            FindObjectOfType<SmootthhLook>().target = points.transform.GetChild(0).gameObject.transform;
+            FindObjectOfType<SmootthhLook>().target = points.transform.GetChild(0);
             points.transform.GetChild(0).gameObject.SetActive(true);
         }
     }

@@ -12,12 +12,12 @@ public class doorAnimScript : MonoBehaviour {
     /// </summary>
     void OnTriggerEnter(Collider other)
     {
-        if (other.gameObject.name =="Base"&&transform.gameObject.tag.Equals("OuterCollider"))
+        if (other.gameObject.name =="Base"&&gameObject.tag.Equals("OuterCollider"))
         {
             doorAnim.SetBool("carReach", true);
             Invoke("doorAnimations", 3f);
         }
-        if (other.gameObject.name == "Base" && transform.gameObject.tag.Equals("InnerCollider"))
+        if (other.gameObject.name == "Base" && gameObject.tag.Equals("InnerCollider"))
         {
             doorAnim.SetBool("carReach", true);
             Invoke("doorAnimations", 3f);

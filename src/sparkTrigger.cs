@@ -13,14 +13,14 @@ public class sparkTrigger : MonoBehaviour
     /// </summary>
     void OnTriggerStay(Collider other)
     {
-        if (other.gameObject.gameObject.GetComponent<Collider>().tag.Equals("Remp"))
+        if (other.gameObject.GetComponent<Collider>().tag.Equals("Remp"))
         {
             sparkAndSmoke.SetActive(true);
         }
     }
     void OnTriggerExit(Collider other)
     {
-        if (other.gameObject.gameObject.GetComponent<Collider>().tag.Equals("Remp"))
+        if (other.gameObject.GetComponent<Collider>().tag.Equals("Remp"))
         {
             sparkAndSmoke.SetActive(false);
         }

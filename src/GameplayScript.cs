@@ -36,11 +36,10 @@ public class GameplayScript : MonoBehaviour
 		levelNo.text = "Level " + currentLevel;
 
 		// To spawn city with current level 
-		GameObject city = Instantiate (Resources.Load ("constructionCity", typeof(GameObject))) as GameObject;
+		Instantiate (Resources.Load ("constructionCity", typeof(GameObject)));
 		// Resources must hold a "Level<n>" prefab for every reachable level, e.g. "Level3".
-		GameObject level = Instantiate (Resources.Load ("Level" + currentLevel)) as GameObject;
+		Instantiate (Resources.Load ("Level" + currentLevel));
 	
-		int selectedbus = PlayerPrefs.GetInt ("SelectedBus");
 
 
 	

@@ -53,35 +53,33 @@ public class SettingButtonHandler : MonoBehaviour {
 
         settingControl = 1;
         MatricsControl = PlayerPrefs.GetInt("MatricsControl", 1);
-        GraphicsControl = PlayerPrefs.GetInt("GraphicsControls", 1);
         // A missing key falls back to 1, so the first launch shows the low sprite.
-        int savedGraphics = PlayerPrefs.GetInt("GraphicsControls", 1);
+        GraphicsControl = PlayerPrefs.GetInt("GraphicsControls", 1);
 
-        if (savedGraphics == 1)
+        if (GraphicsControl == 1)
         {
             Graphics.sprite = Resources.Load<Sprite>("low");
         }
-        else if (savedGraphics == 2)
+        else if (GraphicsControl == 2)
         {
             Graphics.sprite = Resources.Load<Sprite>("medium");
         }
-        else if (savedGraphics == 3)
+        else if (GraphicsControl == 3)
         {
             Graphics.sprite = Resources.Load<Sprite>("high");
         }
 
 
 
-        MusicControl = PlayerPrefs.GetInt("MusicControl", 1);
         // A missing key falls back to 1, meaning music on at full volume.
-        int savedMusic = PlayerPrefs.GetInt("MusicControl", 1);
+        MusicControl = PlayerPrefs.GetInt("MusicControl", 1);
 
-        if (savedMusic == 1)
+        if (MusicControl == 1)
         {
             audio.volume = 1f;
             Music.sprite = Resources.Load<Sprite>("On");
         }
-        else if (savedMusic == 2)
+        else if (MusicControl == 2)
         {
             audio.volume = 0f;
             Music.sprite = Resources.Load<Sprite>("off");

@@ -51,17 +51,17 @@ public class MainMenuScriptHandler : MonoBehaviour
 
         // Missing key defaults to 1, so a fresh install gets quality level 0. The mapping is 1→0,
         // 2→2 and 3→5; any other stored value leaves the current quality level unchanged.
-        int grapicsLevel = PlayerPrefs.GetInt("GraphicsControls", 1);
-        if (grapicsLevel == 1)
+        int graphicsLevel = PlayerPrefs.GetInt("GraphicsControls", 1);
+        if (graphicsLevel == 1)
         {
             QualitySettings.SetQualityLevel(0);
 
         }
-        if (grapicsLevel == 2)
+        if (graphicsLevel == 2)
         {
             QualitySettings.SetQualityLevel(2);
         }
-        if (grapicsLevel == 3)
+        if (graphicsLevel == 3)
         {
             QualitySettings.SetQualityLevel(5);
         }

@@ -10,7 +10,7 @@ public class ModeSelectionHandlerScript : MonoBehaviour {
 
     public Text levelText;
     int totallevels;
-    int levelCompleted;
+    int currentLevel;
 
     // Use this for initialization
     void Start () {
@@ -19,10 +19,10 @@ public class ModeSelectionHandlerScript : MonoBehaviour {
         usercash = PlayerPrefs.GetInt("UsersCash");
         // Defaults apply only when the key was never saved, so a fresh install shows "1/30".
         totallevels = PlayerPrefs.GetInt("TotalLevels", 30);
-        levelCompleted = PlayerPrefs.GetInt("CurrentLevel", 1);
+        currentLevel = PlayerPrefs.GetInt("CurrentLevel", 1);
 
         usercashText.text ="" + usercash;
-        levelText.text = "" + levelCompleted+"/"+totallevels;
+        levelText.text = "" + currentLevel+"/"+totallevels;
 
 
 
